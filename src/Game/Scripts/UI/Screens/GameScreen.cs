@@ -1,6 +1,5 @@
 using Game.Scripts;
 using Game.Scripts.Audio;
-using Game.Scripts.DebugFramework;
 using Game.Scripts.Helpers;
 using Game.Scripts.MonoBehavior;
 using Game.Scripts.Monetization;
@@ -90,6 +89,7 @@ namespace Game.Scripts.UI.Screens
 		private GenericButton betMaxButton;
 		private GenericButton dealButton;
 		private GenericButton addCreditsButton;
+		private GenericButton bonusButton;
 		private GameObject columnHighlight1;
 		private GameObject columnHighlight2;
 		private GameObject columnHighlight3;
@@ -191,6 +191,7 @@ namespace Game.Scripts.UI.Screens
 				ShowBetMaxText(true);
 			}
 			ScreenManager.Instance.FadeOut();
+			InitializeTimedBonus();
 			GameObject soundIconGO = UnityUtils.FindChildByName(root, UI_SOUND_BUTTON);
 			if (soundIconGO != null)
 			{
@@ -325,6 +326,13 @@ namespace Game.Scripts.UI.Screens
 							addCreditsButton.SetButtonImage(buttonImage);
 						}
 					}
+				}
+
+				GameObject bonusButtonGO = GetElement(UI_BONUS_BUTTON);
+				if (bonusButtonGO != null)
+				{
+					bonusButton = new GenericButton(bonusButtonGO);
+					bonusButton.Intialize(OnBonusPressed, "HOLD_BUTTON");
 				}
 			}
 
