@@ -40,7 +40,7 @@ namespace Game.Scripts.Monetization
 		/// </summary>
 		public string GetFormattedTime()
 		{
-			TimeSpan left = TimeLeft() > TimeSpan.Zero ? TimeLeft() : TimeSpan.Zero;
+			TimeSpan left = TimeSpan.FromTicks(Math.Max(TimeLeft().Ticks, 0));
 			return string.Format("{0:00}:{1:00}:{2:00}", (int)left.TotalHours, left.Minutes, left.Seconds);
 		}
 

@@ -14,7 +14,6 @@ namespace Game.Scripts.UI.Widgets
 		protected Animator animator;
 		protected string pressedTransition = "Pressed";
 		private RawImage buttonImage;
-		private bool enabled = true;
 
 		public GenericButton(GameObject buttonObject)
 		{
@@ -22,11 +21,7 @@ namespace Game.Scripts.UI.Widgets
 			this.animator = buttonObject.GetComponent<Animator>();
 		}
 
-		public bool Enabled
-		{
-			get { return enabled; }
-			set { enabled = value; }
-		}
+		public bool Enabled { get; set; } = true;
 
 		// Intialize the button prep.
 		public virtual void Intialize(System.Action onPressed, string soundId = null)
