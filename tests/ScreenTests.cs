@@ -5,6 +5,7 @@ using Game.Scripts.Monetization;
 using Game.Scripts.MonoBehavior;
 using Game.Scripts.UI.Screens;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class ScreenTests
@@ -61,6 +62,10 @@ public class ScreenTests
 		Assert.False(Play.Shown("ui_game_screen"));
 		Play.Click("Continue", 1f);
 		Assert.Equal(credits, Play.Credits);
+		Play.Click("Bonus");
+		Play.Click("Menu", 1f);
+		Play.Click("Continue", 1f);
+		Assert.Equal(credits + 15, Play.Credits);
 	}
 
 	[Fact]
@@ -110,6 +115,16 @@ public class ScreenTests
 		Assert.Matches(@"^00:59:5\d$", Play.Text("bonus_time_text"));
 		Play.Click("bonus_button", 2f);
 		Assert.Equal(115, Play.Credits);
+
+		PlayerPrefs.SetString("nextTimeBonus", DateTime.UtcNow.Ticks.ToString());
+		Play.Wait(0.1f);
+		Assert.True(Play.Shown("bonus_collect_image"));
+		var bonusText = GameObject.Find("bonus_time_text").GetComponent<Text>();
+		Play.Click("bonus_button", 2f);
+		Assert.Equal(130, Play.Credits);
+		Assert.Null(ScreenManager.Instance.GetScreen("GetMoreScreen"));
+		Play.Wait(0.1f);
+		Assert.Equal("", bonusText.text);
 	}
 
 	[Fact]

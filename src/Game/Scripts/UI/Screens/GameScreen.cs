@@ -118,8 +118,13 @@ namespace Game.Scripts.UI.Screens
 		/// </summary>
 		public int playerCredits = 0;
 
+		// credits scheduled by UpdatePlayerCredits that have not been counted up yet
+		private int creditsToCount = 0;
+
 		//int for steakwork score
 		private int scoreDiff = 0;
+		// true while a score download is on its way, so that no second one is started
+		private bool downloadingScores = false;
 	
 
 		public GameScreen() : base(PREFAB_PATH)
@@ -203,12 +208,12 @@ namespace Game.Scripts.UI.Screens
 		}
 
 		/// <summary>
-		/// Credits are saved before the screen closes. The frame-update handler is removed so
-		/// UpdateTimedBonusText no longer writes to this screen's text.
+		/// Credits are saved before the screen closes, the winnings still counting up included. The
+		/// frame-update handler is removed so UpdateTimedBonusText no longer writes to this screen's text.
 		/// </summary>
 		public override void Close (object modalResult)
 		{
-			SavePlayerCredits();
+			SavePlayerCredits(creditsToCount);
 			base.Close(modalResult);
 			Core.Instance.FrameUpdate -= UpdateTimedBonusText;
 			TitleScreen l_newScreen = new TitleScreen();
@@ -391,11 +396,13 @@ namespace Game.Scripts.UI.Screens
 				{
 					float delayTime = WINNINGS_ADD_CREDIT_DELAY_TIME;
 					int currentCredits = playerCredits;
+					creditsToCount += winAmount;
 					for (int i = currentCredits; i < currentCredits + winAmount; i++)
 					{
 						core.GameStartCoroutine(core.Wait(delayTime, delegate()
 						{
 							playerCredits++;
+							creditsToCount--;
 							playerCreditsText.text = playerCredits.ToString();
 							UpdatePlayerCreditsText();
 							AudioManager.Instance.PlaySound("WINNINGS_COUNT");
@@ -1073,8 +1080,9 @@ namespace Game.Scripts.UI.Screens
 							// downloaded and a new score uploaded. Example: four losing hands at
 							// bet 5 give -20 and trigger an upload.
 							scoreDiff = (scoreDiff - playerBet) + winnings;
-							if (Math.Abs(scoreDiff) >= 20)
+							if (Math.Abs(scoreDiff) >= 20 && !downloadingScores)
 							{
+								downloadingScores = true;
 								SteamLeaderboardsMain.Instance.ScoreDownloadSource = ELeaderboardDataRequest.k_ELeaderboardDataRequestGlobalAroundUser;
 								SteamLeaderboardsMain.Instance.DownloadScores("Leaders", (LeaderboardsDownloadedScoresEventArgs p_leaderboardArgs) =>
 								{
@@ -1115,6 +1123,7 @@ namespace Game.Scripts.UI.Screens
 									// finished before the callback arrives keep adding to the
 									// difference that is already being applied.
 									scoreDiff = 0;
+									downloadingScores = false;
 								});
 							}
 						}

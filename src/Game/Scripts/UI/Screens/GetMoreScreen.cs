@@ -121,6 +121,7 @@ namespace Game.Scripts.UI.Screens
 
 		private void InitializeTimedBonus()
 		{
+			Core.Instance.FrameUpdate -= UpdateTimedBonusText;
 			Core.Instance.FrameUpdate += UpdateTimedBonusText;
 		}
 
