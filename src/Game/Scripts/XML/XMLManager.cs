@@ -25,13 +25,13 @@ namespace Game.Scripts.XML
         public XMLManager()
         {
             //open file and read it
-            TextAsset taxt = (TextAsset)Resources.Load("jacksOrBetter", typeof(TextAsset));
+            TextAsset textAsset = (TextAsset)Resources.Load("jacksOrBetter", typeof(TextAsset));
             //parse it
-            XmlDocument xmmlDoc = new XmlDocument();
+            XmlDocument xmlDoc = new XmlDocument();
             // With no resolver, external DTDs and entities are not fetched while parsing.
-            xmmlDoc.XmlResolver = null;
-            xmmlDoc.LoadXml(taxt.text);
-            XmlNodeList rows = xmmlDoc.GetElementsByTagName("row");
+            xmlDoc.XmlResolver = null;
+            xmlDoc.LoadXml(textAsset.text);
+            XmlNodeList rows = xmlDoc.GetElementsByTagName("row");
             pokerHandTable = new Dictionary<string, PokerHandTable>();
             //go through it and construct a dictionary 
             foreach (XmlNode row in rows)
@@ -40,16 +40,11 @@ namespace Game.Scripts.XML
                 // A missing attribute throws here, and int.Parse throws on a value that is not an
                 // integer.
                 string hand = row.Attributes["Hand"].Value;
-                int bet1 = int.Parse(row.Attributes["Bet1"].Value);
-                int bet2 = int.Parse(row.Attributes["Bet2"].Value);
-                int bet3 = int.Parse(row.Attributes["Bet3"].Value);
-                int bet4 = int.Parse(row.Attributes["Bet4"].Value);
-                int bet5 = int.Parse(row.Attributes["Bet5"].Value);
-                pht.bet1 = bet1;
-                pht.bet2 = bet2;
-                pht.bet3 = bet3;
-                pht.bet4 = bet4;
-                pht.bet5 = bet5;
+                pht.bet1 = int.Parse(row.Attributes["Bet1"].Value);
+                pht.bet2 = int.Parse(row.Attributes["Bet2"].Value);
+                pht.bet3 = int.Parse(row.Attributes["Bet3"].Value);
+                pht.bet4 = int.Parse(row.Attributes["Bet4"].Value);
+                pht.bet5 = int.Parse(row.Attributes["Bet5"].Value);
                 // The indexer is used instead of Add, so a repeated hand name keeps the last row
                 // instead of throwing.
                 pokerHandTable[hand] = pht;
