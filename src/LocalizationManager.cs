@@ -50,13 +50,13 @@ public class LocalizationManager : MonoBehaviour
         {
             keyCount = 0;
             //parse language string
-            XDocument mXDocLanguage = XDocument.Parse(langFile.text);
+            XDocument languageDoc = XDocument.Parse(langFile.text);
             //language class
-            Language currentLanguage = new Language();
+            Language language = new Language();
             //set language string
-            currentLanguage.languageString = mXDocLanguage.Element("Language").Attribute("LANG").Value;
+            language.languageString = languageDoc.Element("Language").Attribute("LANG").Value;
             //<Key
-            foreach (XElement langElement in mXDocLanguage.Element("Language").Elements())
+            foreach (XElement langElement in languageDoc.Element("Language").Elements())
             {
                 //build a key values pair from textfile
                 string[] lines = TextFiles[langIndex].text.Split('\n');
@@ -64,12 +64,12 @@ public class LocalizationManager : MonoBehaviour
                 textKeyValue.key = langElement.Attribute("key").Value;
                 // If the text file has fewer lines than the XML has keys, this throws.
                 textKeyValue.value = lines[keyCount];
-                currentLanguage.textKeyValueList.Add(textKeyValue);
+                language.textKeyValueList.Add(textKeyValue);
                 //increment key
                 keyCount += 1;
             }
             //add language to list
-            languages.Add(currentLanguage);
+            languages.Add(language);
             //increment language
             langIndex += 1;
         }
