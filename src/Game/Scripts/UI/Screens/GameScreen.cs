@@ -1128,16 +1128,16 @@ namespace Game.Scripts.UI.Screens
 							}
 						}
 
-							// This overload ends the hand. It clears cardsInPlay and
-							// isDealingCards so that Deal, bet and menu input are accepted again.
-							UpdatePlayerCredits(playerBet, winnings);
+							// EndHand clears cardsInPlay and isDealingCards so that Deal,
+							// bet and menu input are accepted again.
+							EndHand();
 							SavePlayerCredits(winnings);
 						
 					});
 			}
 		}
 
-		private void UpdatePlayerCredits(int betAmount, int count)
+		private void EndHand()
 		{
 			cardsInPlay = false;
             isDealingCards = false;
