@@ -121,7 +121,7 @@ namespace Game.Scripts.UI.Screens
 		// credits scheduled by UpdatePlayerCredits that have not been counted up yet
 		private int creditsToCount = 0;
 
-		//int for steakwork score
+		//int for Steamworks score
 		private int scoreDiff = 0;
 		// true while a score download is on its way, so that no second one is started
 		private bool downloadingScores = false;
